@@ -1,0 +1,178 @@
+// Replaces Migrator.Providers.PostgreSQL.PostgreSQLTransformationProvider of the migration
+// framework that src/ was written for; no registry here serves that framework (see the README).
+// It runs the migrations' calls as SQL on a PostgreSQL server through Npgsql.
+using System;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using Migrator.Framework;
+using Npgsql;
+using NpgsqlTypes;
+
+namespace Migrator.Providers.PostgreSQL
+{
+    /// <summary>
+    /// Works on an open connection; the runner begins and ends the transaction around each step.
+    /// Identifiers go into the SQL unquoted, as in WcMigration's own SQL, so PostgreSQL folds
+    /// every name to lower case alike.
+    /// </summary>
+    public class PostgreSQLTransformationProvider : ITransformationProvider
+    {
+        private readonly NpgsqlConnection connection;
+
+        public PostgreSQLTransformationProvider(NpgsqlConnection connection)
+        {
+            this.connection = connection;
+        }
+
+        public void AddTable(string name, params Column[] columns)
+        {
+            ExecuteNonQuery(string.Format("CREATE TABLE {0} ({1})", name,
+                string.Join(", ", columns.Select(ColumnSql))));
+        }
+
+        public void RemoveTable(string name)
+        {
+            ExecuteNonQuery(string.Format("DROP TABLE {0}", name));
+        }
+
+        public void AddColumn(string table, Column column)
+        {
+            ExecuteNonQuery(string.Format("ALTER TABLE {0} ADD COLUMN {1}", table, ColumnSql(column)));
+        }
+
+        public void RemoveColumn(string table, string column)
+        {
+            ExecuteNonQuery(string.Format("ALTER TABLE {0} DROP COLUMN {1}", table, column));
+        }
+
+        public void RenameColumn(string table, string oldName, string newName)
+        {
+            ExecuteNonQuery(string.Format("ALTER TABLE {0} RENAME COLUMN {1} TO {2}", table, oldName, newName));
+        }
+
+        public void ChangeColumn(string table, Column column)
+        {
+            string sql = string.Format("ALTER TABLE {0} ALTER COLUMN {1} TYPE {2}, ALTER COLUMN {1} {3} NOT NULL",
+                table, column.Name, TypeSql(column), column.Property.HasFlag(ColumnProperty.NotNull) ? "SET" : "DROP");
+            if (column.DefaultValue != null)
+            {
+                sql += string.Format(", ALTER COLUMN {0} SET DEFAULT {1}", column.Name, DefaultSql(column.DefaultValue));
+            }
+            ExecuteNonQuery(sql);
+        }
+
+        public void AddForeignKey(string name, string foreignTable, string foreignColumn, string primaryTable, string primaryColumn)
+        {
+            ExecuteNonQuery(string.Format("ALTER TABLE {0} ADD CONSTRAINT {1} FOREIGN KEY ({2}) REFERENCES {3} ({4})",
+                foreignTable, name, foreignColumn, primaryTable, primaryColumn));
+        }
+
+        public void RemoveForeignKey(string table, string name)
+        {
+            RemoveConstraint(table, name);
+        }
+
+        public void AddUniqueConstraint(string name, string table, params string[] columns)
+        {
+            ExecuteNonQuery(string.Format("ALTER TABLE {0} ADD CONSTRAINT {1} UNIQUE ({2})",
+                table, name, string.Join(", ", columns)));
+        }
+
+        public void RemoveConstraint(string table, string name)
+        {
+            ExecuteNonQuery(string.Format("ALTER TABLE {0} DROP CONSTRAINT {1}", table, name));
+        }
+
+        public void Insert(string table, string[] columns, string[] values)
+        {
+            using (var command = new NpgsqlCommand(string.Format("INSERT INTO {0} ({1}) VALUES ({2})", table,
+                string.Join(", ", columns), string.Join(", ", values.Select((value, i) => "$" + (i + 1)))), connection))
+            {
+                foreach (string value in values)
+                {
+                    // Unknown lets the server read the text as the column's type, so "1" fits an
+                    // integer column.
+                    command.Parameters.Add(new NpgsqlParameter { Value = value, NpgsqlDbType = NpgsqlDbType.Unknown });
+                }
+                command.ExecuteNonQuery();
+            }
+        }
+
+        public void ExecuteNonQuery(string sql)
+        {
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                command.ExecuteNonQuery();
+            }
+        }
+
+        public IDataReader ExecuteQuery(string sql)
+        {
+            // The command is left to the reader; Npgsql reads one result at a time per connection,
+            // so the caller disposes the reader before its next call.
+            return new NpgsqlCommand(sql, connection).ExecuteReader();
+        }
+
+        private static string ColumnSql(Column column)
+        {
+            string sql = column.Name + " " + TypeSql(column);
+            if (column.Property.HasFlag(ColumnProperty.PrimaryKeyWithIdentity))
+            {
+                sql += " GENERATED BY DEFAULT AS IDENTITY";
+            }
+            if (column.Property.HasFlag(ColumnProperty.PrimaryKey))
+            {
+                sql += " PRIMARY KEY";
+            }
+            if (column.Property.HasFlag(ColumnProperty.NotNull))
+            {
+                sql += " NOT NULL";
+            }
+            if (column.Property.HasFlag(ColumnProperty.Unique))
+            {
+                sql += " UNIQUE";
+            }
+            if (column.DefaultValue != null)
+            {
+                sql += " DEFAULT " + DefaultSql(column.DefaultValue);
+            }
+            return sql;
+        }
+
+        private static string TypeSql(Column column)
+        {
+            switch (column.Type)
+            {
+                case DbType.String:
+                    // A string with no size has no length limit.
+                    return column.Size > 0 ? string.Format("varchar({0})", column.Size) : "text";
+                case DbType.Boolean:
+                    return "boolean";
+                case DbType.Byte:
+                case DbType.Int16:
+                    return "smallint";
+                case DbType.Int32:
+                    return "integer";
+                case DbType.Int64:
+                    return "bigint";
+                case DbType.Single:
+                    return "real";
+                case DbType.DateTime:
+                    return "timestamp";
+                default:
+                    throw new NotSupportedException("No PostgreSQL type for " + column.Type);
+            }
+        }
+
+        private static string DefaultSql(object value)
+        {
+            // Strings such as '' and -1 are SQL already.
+            if (value is bool)
+            {
+                return (bool)value ? "true" : "false";
+            }
+            return Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
+    }
+}
