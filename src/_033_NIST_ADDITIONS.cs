@@ -11,7 +11,7 @@ namespace Migrations.Migrations
       // next.
       Database.AddColumn("DiskOperationLog", "NISTRequiredMethodTypeId", System.Data.DbType.Int32, ColumnProperty.ForeignKey | ColumnProperty.NotNull, "1");
       // Refers to the same lookup table as NISTMethodTypeId; rows 1 to 3 must stay in it.
-      AddForeignKey("DiskOperationLog", "NISTRequiredMethodTypeId", "NISTMethodType", "Id");
+      Database.AddForeignKey("FK_DiskOperationLog_NISTRequiredMethodTypeId", "DiskOperationLog", "NISTRequiredMethodTypeId", "NISTMethodType", "Id");
 
       Database.AddColumn("DiskOperationLog", "NistMethodTypeReason", System.Data.DbType.String, ColumnProperty.NotNull, "''");
       Database.AddColumn("DiskOperationLog", "FailureReason", System.Data.DbType.String, ColumnProperty.NotNull, "''");
