@@ -61,7 +61,7 @@ namespace Migrations.Migrations
         public override void Down()
         {
 
-            RemoveForeignKey("MobileIOSOperationLog", "MobileIOSDeviceId");
+            RemoveForeignKey("MobileIOSOperationLog", "MobileIOSDevice");
             Database.RemoveTable("MobileIOSOperationLog");
             Database.RemoveTable("MobileIOSDevice");
 

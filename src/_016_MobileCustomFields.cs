@@ -54,7 +54,7 @@ namespace Migrations.Migrations
         public override void Down()
         {
 
-            RemoveForeignKey("MobileIOSCustomFields", "MobileIOSOperationLogID");
+            RemoveForeignKey("MobileIOSCustomFields", "MobileIOSOperationLog");
             Database.RemoveTable("MobileIOSCustomFields");
 
 

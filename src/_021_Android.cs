@@ -71,7 +71,7 @@ namespace Migrations.Migrations
         {
             // Removes the key first, then the log, then the device. The device table cannot be
             // dropped while log rows still reference it.
-            RemoveForeignKey("AndroidOperationLog", "AndroidDeviceId");
+            RemoveForeignKey("AndroidOperationLog", "AndroidDevice");
             Database.RemoveTable("AndroidOperationLog");
             Database.RemoveTable("AndroidDevice");            
         }
