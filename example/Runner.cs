@@ -43,7 +43,7 @@ namespace Example
         {
             var migrations = typeof(Revision).Assembly.GetTypes()
                 .Where(type => type.IsPublic && type.GetCustomAttribute<MigrationAttribute>() != null)
-                .OrderBy(type => type.GetCustomAttribute<MigrationAttribute>().Version).ToList();
+                .OrderBy(Version).ToList();
 
             using (var connection = new NpgsqlConnection(connectionString))
             {
