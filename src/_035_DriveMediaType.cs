@@ -3,8 +3,8 @@ using Migrator.Framework;
 namespace Migrations.Migrations
 {
   /// <summary>
-  /// Runs before step 36 even though that file sorts differently; order comes from the attribute
-  /// number.
+  /// Runs after step 34, whose file is named _033; order comes from the attribute number, not the
+  /// file name.
   /// </summary>
   [Migration(35)]
   public class _035_DriveMediaType : WcMigration
