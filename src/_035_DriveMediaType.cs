@@ -2,10 +2,6 @@ using Migrator.Framework;
 
 namespace Migrations.Migrations
 {
-  /// <summary>
-  /// Runs after step 34, whose file is named _033; order comes from the attribute number, not the
-  /// file name.
-  /// </summary>
   [Migration(35)]
   public class _035_DriveMediaType : WcMigration
   {

@@ -2,12 +2,8 @@ using Migrator.Framework;
 
 namespace Migrations.Migrations
 {
-  /// <summary>
-  /// The migration number is 34, not the 33 in the class and file name; ordering follows the
-  /// attribute.
-  /// </summary>
   [Migration(34)]
-  public class _033_Thunderbolt : WcMigration
+  public class _034_Thunderbolt : WcMigration
   {
     public override void Up()
     {
